@@ -104,6 +104,7 @@ namespace Hotovky_Uhrineves
 			// Passing null removes the default expand arrow from the group rows.
 			expandableDataAdapter.SetGroupIndicator (null);
 			expandableDataAdapter.TranscriptMode = TranscriptMode.Normal;
+			RegisterForContextMenu (expandableDataAdapter);
 
 			locMgr = GetSystemService (Context.LocationService) as LocationManager;
 
@@ -597,10 +598,10 @@ namespace Hotovky_Uhrineves
 
 		public override bool OnContextItemSelected (IMenuItem polozka)
 		{
-			AdapterView.AdapterContextMenuInfo info =(AdapterView.AdapterContextMenuInfo) polozka.MenuInfo;
+			ExpandableListView.ExpandableListContextMenuInfo info =(ExpandableListView.ExpandableListContextMenuInfo) polozka.MenuInfo;
 			// The position indexes the shared list in its current sort order, so the list must not
 			// be re-sorted while the menu is open.
-			int pozice = info.Position;
+			int pozice = ExpandableListView.GetPackedPositionGroup (info.PackedPosition);
 
 			if (polozka.ItemId == 0) {
 				string adresaRestaurace = JednotlivaJidla.jidlaList [pozice].webovaAdresaRestaurace;

@@ -99,6 +99,30 @@ namespace Hotovky_Uhrineves {
 			public const int zavoryScreenshot3 = 2130837539;
 			// aapt resource value: 0x7f020024
 			public const int zelenaFajfka = 2130837540;
+			// aapt resource value: 0x7f020025
+			public const int Vzdalenostoff = 2130837541;
+			// aapt resource value: 0x7f020026
+			public const int Vzdalenoston = 2130837542;
+			// aapt resource value: 0x7f020027
+			public const int IkonHledej = 2130837543;
+			// aapt resource value: 0x7f020028
+			public const int IkonOdstranHledani = 2130837544;
+			// aapt resource value: 0x7f020029
+			public const int KurackaBlack2 = 2130837545;
+			// aapt resource value: 0x7f02002a
+			public const int Kurackajedna = 2130837546;
+			// aapt resource value: 0x7f02002b
+			public const int WifiIkona = 2130837547;
+			// aapt resource value: 0x7f02002c
+			public const int Cervapaperr2 = 2130837548;
+			// aapt resource value: 0x7f02002d
+			public const int Yellowpaber = 2130837549;
+			// aapt resource value: 0x7f02002e
+			public const int Zelankapaper = 2130837550;
+			// aapt resource value: 0x7f02002f
+			public const int kompas = 2130837551;
+			// aapt resource value: 0x7f020030
+			public const int kompasNa = 2130837552;
 			static Drawable() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -248,6 +272,37 @@ namespace Hotovky_Uhrineves {
 			public const int textView_testovaciPoloha = 2131230741;
 			public const int textView_vzdalenost = 2131230760;
 			public const int textView_web = 2131230853;
+			public const int listViewProJidla = 2131230862;
+			public const int vzdalenost = 2131230863;
+			public const int textViewDatum = 2131230864;
+			public const int textViewDen = 2131230865;
+			public const int textViewPosledniAktualizaceLabel = 2131230866;
+			public const int buttonObnov = 2131230867;
+			public const int buttonVyhledej = 2131230868;
+			public const int buttonDnesniObedLayout = 2131230869;
+			public const int buttonSeradLayout = 2131230870;
+			public const int buttonObnovLayout = 2131230871;
+			public const int buttonNastaveniLayout = 2131230872;
+			public const int buttonVyhledejLayout = 2131230873;
+			public const int linearSpodek = 2131230874;
+			public const int imageViewFajfkaKriz = 2131230875;
+			public const int nazevRestaceView = 2131230876;
+			public const int adresaRestaurace = 2131230877;
+			public const int restOteviraciDobaView = 2131230878;
+			public const int opvzdalenostOdRestaurace = 2131230879;
+			public const int kurackaRestVBod = 2131230880;
+			public const int wifiRestVBod = 2131230881;
+			public const int restauraceObsahujeNactenaDataAnoNE = 2131230882;
+			public const int HotovkyScrollViewLinearLayout = 2131230883;
+			public const int adresaRestGo = 2131230884;
+			public const int mapyGo = 2131230885;
+			public const int buttonZpetzNovinek = 2131230886;
+			public const int textViewNazevRestaurace1 = 2131230887;
+			public const int linearLayoutProStalouNabidku = 2131230888;
+			public const int editText1 = 2131230889;
+			public const int layoutOK = 2131230890;
+			public const int buttonHledatOK = 2131230891;
+			public const int buttonInstalujZavory = 2131230892;
 			static Id() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -279,6 +334,24 @@ namespace Hotovky_Uhrineves {
 			public const int Vyhledej = 2130903050;
 			// aapt resource value: 0x7f03000b
 			public const int Zavory = 2130903051;
+			// aapt resource value: 0x7f03000c
+			public const int MainLayout = 2130903052;
+			// aapt resource value: 0x7f03000d
+			public const int RestauraceLayout = 2130903053;
+			// aapt resource value: 0x7f03000e
+			public const int HotovkyLayout = 2130903054;
+			// aapt resource value: 0x7f03000f
+			public const int nastaveniLayout = 2130903055;
+			// aapt resource value: 0x7f030010
+			public const int Novinky_upozorneni_layout = 2130903056;
+			// aapt resource value: 0x7f030011
+			public const int oprogramuLayout = 2130903057;
+			// aapt resource value: 0x7f030012
+			public const int stalaNabidkaLayout = 2130903058;
+			// aapt resource value: 0x7f030013
+			public const int vyhledatLayout = 2130903059;
+			// aapt resource value: 0x7f030014
+			public const int zavoryLayout = 2130903060;
 			static Layout() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -287,6 +360,7 @@ namespace Hotovky_Uhrineves {
 		}
 		public class Menu {
 			public const int popup_menu = 2131165184;
+			public const int popUp = 2131165185;
 			static Menu() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -308,6 +382,10 @@ namespace Hotovky_Uhrineves {
 			public const int zavory = 2130968582;
 			public const int zdrojDatzFTPSoborDOC = 2130968584;
 			public const int zdrojStalyJidelniListek = 2130968585;
+			public const int nazevAplikace = 2130968590;
+			public const int zdrojStahovanychDoc = 2130968591;
+			public const int jmenoSouboruZdrojovaDataStalaJidla = 2130968592;
+			public const int prvniZapnuti = 2130968593;
 			static String() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
