@@ -70,8 +70,8 @@ static class Program
 	static void CekejNaKlid ()
 	{
 		DateTime konec = DateTime.Now.AddSeconds (30);
-		for (int klid = 0; klid < 4 && DateTime.Now < konec;) {
-			Thread.Sleep (25);
+		for (int klid = 0; klid < 5 && DateTime.Now < konec;) {
+			Thread.Sleep (30);
 			klid = Looper.Main.Necinny && ThreadPool.PendingWorkItemCount == 0 ? klid + 1 : 0;
 		}
 	}

@@ -178,7 +178,7 @@ namespace Android.Content.Res
 		public string GetText (int id) => Android.App.Host.Retezec (id);
 	}
 
-	public enum KeyboardHidden { No = 1, Yes = 2 }
+	public enum KeyboardHidden { Yes = 2 }
 
 	public class Configuration
 	{

@@ -116,7 +116,7 @@ namespace Android.Locations
 {
 	public enum Accuracy { Medium = 2 }
 	public enum Power { Medium = 2 }
-	public enum Availability { OutOfService = 0, TemporarilyUnavailable = 1, Available = 2 }
+	public enum Availability { Available = 2 }
 
 	public class Criteria
 	{

@@ -10,8 +10,8 @@ using Android.Views;
 
 namespace Android.Widget
 {
-	public enum Orientation { Horizontal = 0, Vertical = 1 }
-	public enum TranscriptMode { Disabled = 0, Normal = 1 }
+	public enum Orientation { Horizontal = 0 }
+	public enum TranscriptMode { Normal = 1 }
 	public enum ToastLength { Short = 0, Long = 1 }
 
 	public class TextView : View

@@ -43,7 +43,7 @@ public class RuleTests
 	[Fact]
 	public void StalaNabidkaPodleTrimistnehoIndexu ()
 	{
-		using var t = new Telefon (stala: "Stálá nabídka\r\nXXXXXX\r\nab\r\nVoda 10\r\nXXXXXX\r\n002 Jiná\r\nKofola 0,3 l 30\r\nuuuuuuuuuuuu\r\n001 U Kallaschů\r\nPivo 0,5 l 45\r\n");
+		using var t = new Telefon (stala: "Stálá nabídka\r\nXXXXXX\r\nab\r\nVoda 10\r\nuuuuuuuuuuuu\r\n001 U Kallaschů\r\nPivo 0,5 l 45\r\nXXXXXX\r\n002 Jiná\r\nKofola 0,3 l 30\r\n");
 		t.Zapni ();
 		t.Prikaz ("hold 0");
 		string s = t.Prikaz ("choose Stálá nabídka jídel a nápojů...");
