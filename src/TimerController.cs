@@ -17,9 +17,9 @@ public class TimerController : MonoBehaviour
     {
         if(player.isDead == false && gameManager.allLocatorsAreMad == false && gameManager.allRoomsDestroyed == false)
         {
-            // Counts from application startup, not level start, and keeps counting while time
-            // scale is zero.
-            float t = Time.realtimeSinceStartup;
+            // Counts from the last scene load, so a restart or reload starts again at 0:00, and
+            // stops while the time scale is zero (paused).
+            float t = Time.timeSinceLevelLoad;
             int i = (int)t;
             // Whole seconds split into minutes and seconds; for example 125 seconds gives 2 and
             // then 5.

@@ -24,9 +24,10 @@ static class Program
 		string domov = Volba (args, "--home") ?? "device-home";
 		string proxy = Volba (args, "--proxy") ?? Environment.GetEnvironmentVariable ("http_proxy");
 
-		var cestina = new CultureInfo ("cs-CZ");
-		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = cestina;
-		CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = cestina;
+		// The phone's language, cs-CZ unless --locale names another.
+		var jazyk = new CultureInfo (Volba (args, "--locale") ?? "cs-CZ");
+		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = jazyk;
+		CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = jazyk;
 		// The app's private folder, SpecialFolder.Personal ($HOME/Documents), kept from run to run.
 		Directory.CreateDirectory (Path.Combine (domov, "Documents"));
 		Environment.SetEnvironmentVariable ("HOME", Path.GetFullPath (domov));
