@@ -195,10 +195,9 @@ namespace Hotovky_Uhrineves
 				nacti = new StreamReader (cesta);
 				Android.Util.Log.Debug ("xxxxxxxxxxxx", "nacti - ok ------------------------------------");
 				string radekDatumZeSouboru = nacti.ReadLine ();
-				// Both dates are parsed with the current culture, so the file must be written in
-				// the same short date format.
-				DateTime datumZodkazu = DateTime.Parse (radekDatumZeSouboru);
 				nacti.Close ();
+				// The file's date is read in the file's own format, today's date in the phone's.
+				DateTime datumZodkazu = DateTime.Parse (radekDatumZeSouboru, Pomoc.formatSouboru);
 				string datumZdnes = DateTime.Now.ToShortDateString ();
 				DateTime datum = DateTime.Parse (datumZdnes);
 

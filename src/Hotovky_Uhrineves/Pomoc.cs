@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -16,6 +17,11 @@ namespace Hotovky_Uhrineves
         /// </summary>
         private static string cesta = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
         private static string denVtydnu = "";
+        /// <summary>
+        /// The menu file's format (date d.M.yyyy, decimal comma), read the same whatever the phone's
+        /// language.
+        /// </summary>
+        public static readonly CultureInfo formatSouboru = new CultureInfo("cs-CZ");
 
         private string jmenoSouboru = Path.Combine(cesta, "HotovkyNastaveni.dat");
 
@@ -76,7 +82,7 @@ namespace Hotovky_Uhrineves
                 string datumZeSouboru = reader.ReadLine();
                 Log.Debug("dravobex", "nacteno datum z prvniho radku" + datumZeSouboru);
 
-                DateTime datumDat = DateTime.Parse(datumZeSouboru);
+                DateTime datumDat = DateTime.Parse(datumZeSouboru, formatSouboru);
                 // Parsing today's short date string drops the time, so the comparison looks at the
                 // date only.
                 DateTime dnesniDatum = DateTime.Parse(DateTime.Now.ToShortDateString());
@@ -118,9 +124,9 @@ namespace Hotovky_Uhrineves
                         radek++;
                         jidlo.webovaAdresaRestaurace = radky[radek];
                         radek++;
-                        jidlo.polohaLat = Convert.ToDouble(radky[radek]);
+                        jidlo.polohaLat = Convert.ToDouble(radky[radek], formatSouboru);
                         radek++;
-                        jidlo.polohaLong = Convert.ToDouble(radky[radek]);
+                        jidlo.polohaLong = Convert.ToDouble(radky[radek], formatSouboru);
                         radek++;
                         jidlo.otevrenoOD = radky[radek];
                         radek++;

@@ -30,6 +30,12 @@ public class StartTests
 		Assert.Contains ($"textViewDen \"{den}\"", s);
 		Assert.Matches ("textViewPosledniAktualizaceLabel \"Data byla stažena dnes v \\d{1,2}:\\d\\d\"", s);
 		Assert.True (File.Exists (Path.Combine (t.Soukrome, Denni)));
+
+		// A phone in another language reads the file's date in the file's format.
+		using var anglicky = new Telefon ();
+		s = anglicky.Zapni ("en-US");
+		Assert.Equal (vzorek, Jmena (s));
+		Assert.Contains ($"textViewDatum \"{DateTime.Today:d.M.yyyy}\" color=#FFFFFFFF", s);
 	}
 
 	[Fact]
@@ -43,6 +49,11 @@ public class StartTests
 		Assert.DoesNotContain ("progress:", s);
 		Assert.Equal (vzorek.Order (), Jmena (s));
 		Assert.Matches ("textViewPosledniAktualizaceLabel \"Data byla stažena v\\s+\\d{1,2}:\\d\\d\"", s);
+		// Also on a phone in another language.
+		t.Prikaz ("quit");
+		s = t.Zapni ("en-US");
+		Assert.DoesNotContain ("progress:", s);
+		Assert.Equal (vzorek.Order (), Jmena (s));
 	}
 
 	[Fact]
@@ -272,9 +283,10 @@ public class PolohaTests
 	public void J14_VzdalenostOdRestauraci ()
 	{
 		// Two restaurants about 1 km east and 1.02 km west of the first fix.
-		using var t = new Telefon (DateTime.Today.ToString ("d.M.yyyy") + "\r\n"
+		string denni = DateTime.Today.ToString ("d.M.yyyy") + "\r\n"
 			+ Sekce ("XXXXXX", "001", "Východ", "50,03", "14,614", ">>Polévky")
-			+ Sekce ("XXXXXX", "002", "Západ", "50,03", "14,5857", ">>Polévky"));
+			+ Sekce ("XXXXXX", "002", "Západ", "50,03", "14,5857", ">>Polévky");
+		using var t = new Telefon (denni);
 		t.Zapni ();
 		PrepniPolohu (t);
 		string s = t.Prikaz ("gps 50.03 14.6");
@@ -284,6 +296,12 @@ public class PolohaTests
 		s = t.Prikaz ("gps 50.03 14.59944");
 		Assert.Equal (new [] { "Východ", "Západ" }, Jmena (s));
 		Assert.Equal (new [] { "1\u00a0040 m", "981 m" }, Vzdalenosti (s));
+
+		// The file's decimal comma reads the same on a phone in another language.
+		using var anglicky = new Telefon (denni);
+		anglicky.Zapni ("en-US");
+		PrepniPolohu (anglicky);
+		Assert.Equal (new [] { "1,000 m", "1,021 m" }, Vzdalenosti (anglicky.Prikaz ("gps 50.03 14.6")));
 	}
 
 	[Fact]

@@ -63,9 +63,10 @@ sealed class Telefon : IDisposable
 		server.WaitForExit ();
 	}
 
-	public string Zapni ()
+	/// <summary>Starts the phone, in cs-CZ unless another language is given.</summary>
+	public string Zapni (string jazyk = "cs-CZ")
 	{
-		zarizeni = Spust ("dotnet", $"\"{Path.Combine (AppContext.BaseDirectory, "Device.dll")}\" --home \"{Path.Combine (Slozka, "home")}\" --proxy http://127.0.0.1:{port}");
+		zarizeni = Spust ("dotnet", $"\"{Path.Combine (AppContext.BaseDirectory, "Device.dll")}\" --home \"{Path.Combine (Slozka, "home")}\" --proxy http://127.0.0.1:{port} --locale {jazyk}");
 		return Cti ();
 	}
 
