@@ -208,7 +208,9 @@ namespace Hotovky_Uhrineves
                 FtpWebRequest request = (FtpWebRequest)WebRequest.Create(adresa);
                 // APPE appends to that day's file on the server instead of replacing it.
                 request.Method = "APPE";
-                request.Credentials = new NetworkCredential("nastavUserName", "nastavHeslo");
+                // The login is set in the string resources and goes over TLS (explicit FTPS).
+                request.EnableSsl = true;
+                request.Credentials = new NetworkCredential(MainActivity.context.Resources.GetString(Resource.String.uzivatelFtp), MainActivity.context.Resources.GetString(Resource.String.hesloFtp));
 
                 string zaznam = DateTime.Now.ToLongTimeString() + " " + MainActivity.prvniZapnutiPoAktualizaci + " :nelze ziskat info o telefonu.";
 

@@ -386,6 +386,8 @@ namespace Hotovky_Uhrineves {
 			public const int zdrojStahovanychDoc = 2130968591;
 			public const int jmenoSouboruZdrojovaDataStalaJidla = 2130968592;
 			public const int prvniZapnuti = 2130968593;
+			public const int uzivatelFtp = 2130968594;
+			public const int hesloFtp = 2130968595;
 			static String() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
