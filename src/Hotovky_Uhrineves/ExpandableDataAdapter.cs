@@ -329,8 +329,9 @@ namespace Hotovky_Uhrineves
                 }
 
                 // The geo URI centred at 0,0 with a q= query lets the map app search by text
-                // rather than by coordinates.
-                Android.Net.Uri uriMapyGeo = Android.Net.Uri.Parse("geo: 0,0?q=" + hledanyRestOnline);
+                // rather than by coordinates; the text is encoded so that "&" or "#" in it stays in
+                // the query.
+                Android.Net.Uri uriMapyGeo = Android.Net.Uri.Parse("geo: 0,0?q=" + Android.Net.Uri.Encode(hledanyRestOnline));
 
                 Intent intentMapsGeo = new Intent(Intent.ActionView, uriMapyGeo);
                 context.StartActivity(intentMapsGeo);

@@ -413,9 +413,9 @@ namespace Hotovky_Uhrineves
 		{
 			Android.Util.Log.Debug ("ButtonObnovClick", "bylo spusteno buttonObnov");
 			layoutObnov.SetBackgroundColor(Android.Graphics.Color.Gray);
-			// Disabled until the download starts, so a second press cannot start a parallel
-			// refresh.
-			layoutObnov.Enabled = false;
+			// The button is disabled until the download starts, so a second press cannot start a
+			// parallel refresh.
+			buttonObnovData.Enabled = false;
 			// Clearing the previous fix makes the next location update sort the list again
 			// whatever the distance moved.
 			predchoziPoloha = null;
@@ -430,7 +430,7 @@ namespace Hotovky_Uhrineves
 				Toast.MakeText (this, "OnLine data se nepodařilo načíst. Zkontrolujte prosím Vaše připojení k internetu.", ToastLength.Long).Show ();
 				Android.Util.Log.Debug ("ButtonObnovClick", "neni pripojení k internetu");
 				layoutObnov.SetBackgroundColor(Android.Graphics.Color.Transparent);
-				layoutObnov.Enabled = true;
+				buttonObnovData.Enabled = true;
 
 				try
 				{
@@ -476,7 +476,7 @@ namespace Hotovky_Uhrineves
 				// the list.
 				pocitadlo = 0;
 				layoutObnov.SetBackgroundColor(Android.Graphics.Color.Transparent);
-				layoutObnov.Enabled = true;
+				buttonObnovData.Enabled = true;
 			}));
 
 			//2. stahnu stálý jídelní lístek
@@ -622,7 +622,7 @@ namespace Hotovky_Uhrineves
 				longtitude = longtitude.Replace (",", ".");
 
 				string adresaARestarece = "Restaurace " + schovat + " " + adresa ;
-				var uri0 = Android.Net.Uri.Parse ("geo: 0,0?q=" + adresaARestarece);
+				var uri0 = Android.Net.Uri.Parse ("geo: 0,0?q=" + Android.Net.Uri.Encode (adresaARestarece));
 				var uri1 = Android.Net.Uri.Parse ("geo: 0,0?q=K sokolovně 38, praha 10");
 				var uri2 = Android.Net.Uri.Parse ("geo: 50.029854, 14.605478");
 				var uri3 = Android.Net.Uri.Parse ("geo: " + latitude + ", " + longtitude);
@@ -638,7 +638,8 @@ namespace Hotovky_Uhrineves
 				ExpandableDataAdapter.groupPositionProStalyListek = pozice;
 				context.StartActivity (typeof(StalaNabidkaActivity));
 			}
-			return base.OnOptionsItemSelected (polozka);
+			// The items 0 to 3 are this menu's own, so they are reported as handled.
+			return polozka.ItemId <= 3 || base.OnContextItemSelected (polozka);
 		}
 
 

@@ -17,10 +17,9 @@ namespace Hotovky_Uhrineves
        Pomoc pomoc = new Pomoc(); 
 
         /// <summary>
-        /// Static so that other classes can reach the current checkbox; it is reassigned every time
-        /// this screen is created.
+        /// This screen's own checkbox, not static, so that a closed screen is not kept in memory.
         /// </summary>
-        public static CheckBox checkBox1Poloha;
+        public CheckBox checkBox1Poloha;
         public static CheckBox checkBoxNacitani;
        
 

@@ -112,6 +112,7 @@ namespace Hotovky_Uhrineves
             // This exact input opens ZavoryActivity in place of running a search.
             if (edittextVstupniText.Text == "1251")
                 {
+                    SchovejKlavesnici(edittextVstupniText);
                     StartActivity(typeof(ZavoryActivity));
                     return;
                 }
@@ -166,6 +167,15 @@ namespace Hotovky_Uhrineves
                 InputMethodManager mgr = GetSystemService(Context.InputMethodService) as InputMethodManager;
                 mgr.HideSoftInputFromWindow(edit.WindowToken, 0);
             }
+
+               /// <summary>
+               /// The forced keyboard stays up until it is hidden, also when Back closes the dialog.
+               /// </summary>
+               public override void OnBackPressed()
+               {
+                   SchovejKlavesnici(edittextVstupniText);
+                   base.OnBackPressed();
+               }
 
                /// <summary>
                /// Resets the flag on every restaurant first, so matches from an earlier search

@@ -1,6 +1,7 @@
 // Stand-in of the Android platform API (Mono.Android), not Android's code: system services,
 // colours, locations, logging and the Java base types, written from the app's calls.
 using System;
+using System.Linq;
 using Android.App;
 
 namespace Android.OS
@@ -96,6 +97,10 @@ namespace Android.Net
 		Uri (string text) => this.text = text;
 
 		public static Uri Parse (string uriString) => new Uri (uriString);
+
+		/// <summary>Escapes all but letters, digits and _-!.~'()* as %XX octets of UTF-8.</summary>
+		public static string Encode (string s) =>
+			string.Concat (System.Text.Encoding.UTF8.GetBytes (s).Select (b => char.IsAsciiLetterOrDigit ((char)b) || "_-!.~'()*".Contains ((char)b) ? ((char)b).ToString () : "%" + b.ToString ("X2")));
 
 		public override string ToString () => text;
 	}

@@ -123,11 +123,11 @@ public class ListekTests
 		string s = t.Prikaz ("group 0");
 		Assert.Contains ("adresaRestGo \"Speciality - Gastro akce\" color=#FF00FF00", s);
 		Assert.Contains ("open: http://www.ukallaschu.example", t.Prikaz ("tap adresaRestGo"));
-		Assert.Contains ("open: geo: 0,0?q=U Kallaschů Nádražní 12, Praha 22", t.Prikaz ("tap mapyGo"));
+		Assert.Contains ("open: geo: 0,0?q=" + Uri.EscapeDataString ("U Kallaschů\r Nádražní 12, Praha 22\r"), t.Prikaz ("tap mapyGo"));
 		t.Prikaz ("group 0");
 		s = t.Prikaz ("group 1");
 		Assert.Contains ("adresaRestGo \"Web restaurace\"\n", s);
-		Assert.Contains ("open: geo: 0,0?q=Přátelství 167/77", t.Prikaz ("tap mapyGo"));
+		Assert.Contains ("open: geo: 0,0?q=" + Uri.EscapeDataString ("Přátelství 167/77"), t.Prikaz ("tap mapyGo"));
 	}
 
 	[Fact]
@@ -138,7 +138,7 @@ public class ListekTests
 		Assert.Contains ("menu: Přejít na web restaurace... | Ukaž na mapě...hodnocení... | Stálá nabídka jídel a nápojů... | Zpět", t.Prikaz ("hold 1"));
 		Assert.Contains ("open: http://www.jidelna.example", t.Prikaz ("choose Přejít na web restaurace..."));
 		t.Prikaz ("hold 1");
-		Assert.Contains ("open: geo: 0,0?q=Restaurace Jídelna Uhříněves Přátelství 167/77, Praha 22", t.Prikaz ("choose Ukaž na mapě...hodnocení..."));
+		Assert.Contains ("open: geo: 0,0?q=" + Uri.EscapeDataString ("Restaurace Jídelna Uhříněves\r Přátelství 167/77, Praha 22\r"), t.Prikaz ("choose Ukaž na mapě...hodnocení..."));
 		t.Prikaz ("hold 1");
 		string s = t.Prikaz ("choose Zpět");
 		Assert.DoesNotContain ("menu:", s);
