@@ -294,6 +294,10 @@ namespace Hotovky_Uhrineves
         {
             string slozka = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
             jmenoSouboruIsCestouStalyListek = Path.Combine(slozka, MainActivity.jmenoSouboruZdrojovadaStalaJidla);
+            // Until the standing menus have been downloaded there is nothing to load, and the
+            // screen says that the menu is not yet available.
+            if (!File.Exists(jmenoSouboruIsCestouStalyListek))
+                return;
 
             StreamReader reader = new StreamReader(jmenoSouboruIsCestouStalyListek);
             string obsah = reader.ReadToEnd();

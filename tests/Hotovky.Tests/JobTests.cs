@@ -157,6 +157,13 @@ public class ListekTests
 		s = t.Prikaz ("choose Stálá nabídka jídel a nápojů...");
 		Assert.StartsWith ("== MainActivity", s);
 		Assert.Contains ("toast: Lístek ještě není k dispozici", s);
+
+		// The same when the standing menus could not be downloaded.
+		using var bezStale = new Telefon ();
+		File.Delete (Path.Combine (bezStale.Data, Stala));
+		bezStale.Zapni ();
+		bezStale.Prikaz ("hold 0");
+		Assert.Contains ("toast: Lístek ještě není k dispozici", bezStale.Prikaz ("choose Stálá nabídka jídel a nápojů..."));
 	}
 
 	[Fact]
