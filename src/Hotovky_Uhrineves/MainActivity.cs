@@ -458,11 +458,14 @@ namespace Hotovky_Uhrineves
 						NaplnListBoxAzobrazVlistu ();
 						dialog.Cancel ();
 						// Saved with the time at the end, since OnCreate reads back the last five
-						// characters.
-						casPosledniAktualizaceDatZnetu ="Data byla stažena dnes v "+DateTime.Now.ToLocalTime().ToShortTimeString();
+						// characters. A failed download leaves the time of the last one.
+						if (Pomoc.stazenoUspesne)
+						{
+							casPosledniAktualizaceDatZnetu ="Data byla stažena dnes v "+DateTime.Now.ToLocalTime().ToShortTimeString();
 
-						textViewPosledniAktualizace.Text = casPosledniAktualizaceDatZnetu;
-						new Pomoc ().UlozNastaveni ();
+							textViewPosledniAktualizace.Text = casPosledniAktualizaceDatZnetu;
+							new Pomoc ().UlozNastaveni ();
+						}
 					} 
 					catch 
 					{

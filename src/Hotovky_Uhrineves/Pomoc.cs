@@ -27,6 +27,10 @@ namespace Hotovky_Uhrineves
 
         public static string jmenoSouboruIsCestou;
         public static string jmenoSouboruIsCestouStalyListek;
+        /// <summary>
+        /// Whether the last download of the day's menus succeeded.
+        /// </summary>
+        public static bool stazenoUspesne;
 
         public Pomoc()
         {
@@ -34,11 +38,12 @@ namespace Hotovky_Uhrineves
 
         /// <summary>
         /// The Completed handler is attached after DownloadStringAsync has started. The download
-        /// file path is set only on success, and the main dialog is dismissed whether or not it
-        /// succeeds.
+        /// file path and stazenoUspesne are set only on success, and the main dialog is dismissed
+        /// whether or not it succeeds.
         /// </summary>
         public static void StahniSouborZwebuString(string urlCesta, string jmenoSouboruProUlozeni)
         {
+            stazenoUspesne = false;
             WebClient webClient = new WebClient();
             Uri uri = new Uri(urlCesta);
             webClient.Encoding = Encoding.UTF8;
@@ -55,6 +60,7 @@ namespace Hotovky_Uhrineves
                     string slozka = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
                     jmenoSouboruIsCestou = Path.Combine(slozka, jmenoSouboruProUlozeni);
                     File.WriteAllText(jmenoSouboruIsCestou, data);
+                    stazenoUspesne = true;
                     Log.Debug("dravobex", "data načtena - DownloadCompleted");
                     Log.Debug("dravobex", "volani z DismissEvent - zapsana kontrola pristupu na web");
                     MainActivity.dialog.Dismiss();

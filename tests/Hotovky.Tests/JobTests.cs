@@ -87,6 +87,17 @@ public class StartTests
 		s = t.Prikaz ("tap buttonObnov");
 		Assert.Contains ("U Kalicha", Jmena (s));
 
+		// A failed download is not shown as one: the saved time of the last one stays.
+		using var ulozeny = new Telefon ();
+		Directory.CreateDirectory (ulozeny.Soukrome);
+		File.WriteAllLines (Path.Combine (ulozeny.Soukrome, "HotovkyNastaveni.dat"), new [] { "1.0", "Data byla stažena dnes v 07:45", "True", "False" });
+		File.WriteAllText (Path.Combine (ulozeny.Soukrome, Denni), Vzorek (DateTime.Today));
+		File.Delete (Path.Combine (ulozeny.Data, Denni));
+		ulozeny.Zapni ();
+		s = ulozeny.Prikaz ("tap buttonObnov");
+		Assert.Equal (vzorek, Jmena (s));
+		Assert.Contains ("textViewPosledniAktualizaceLabel \"Data byla stažena v 07:45\"", s);
+
 		// With no saved file, a failed first download says so and lists nothing.
 		using var prazdny = new Telefon ();
 		File.Delete (Path.Combine (prazdny.Data, Denni));
